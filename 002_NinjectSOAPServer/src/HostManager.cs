@@ -11,6 +11,10 @@ namespace NinjectSOAP.Server
         void Stop();
     }
 
+    public interface IHostManager<T> : IHostManager
+    {
+    }
+
 
 
     /// <summary>
@@ -62,7 +66,7 @@ namespace NinjectSOAP.Server
 
     }
 
-    public class HostManager<T>:HostManager,IHostManger<T>
+    public class HostManager<T>:HostManager,IHostManager<T>
     {
         public HostManager(NinjectServiceHost<T> host)
             : base(host)

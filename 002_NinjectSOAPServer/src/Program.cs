@@ -1,3 +1,5 @@
+using System;
+using NinjectSOAP.Service.CustomModules;
 using NinjectSOAP.Service.Services;
 using Ninject;
 using Ninject.Extensions.Wcf;
@@ -9,10 +11,11 @@ namespace NinjectSOAP.Server
     {
         static void Main(string[] args)
         {
-            IKernel kernel = new StandardKernel();
-            // Resolves the generic host straight from a kernel with no modules loaded, so
-            // HostModule's binding plays no part here.
-            var manager = kernel.Get<NinjectServiceHost<DemoService>>();
+            IKernel kernel = new StandardKernel(new HostModule(), new ServiceModule(), new InternalModule());
+            var manager = kernel.Get<HostManager<DemoService>>();
+            manager.Start();
+            Console.ReadLine();
+            manager.Stop();
         }
     }
 }

@@ -1,6 +1,8 @@
 namespace NinjectSOAP.Server.Web
 {
+    using Ninject;
     using Ninject.Web.Common;
+    using NinjectSOAP.Service.CustomModules;
 
     /// <summary>
     /// Deriving from NinjectHttpApplication lets Ninject start the kernel with the site.
@@ -9,6 +11,11 @@ namespace NinjectSOAP.Server.Web
     {
         public Global()
         {
+        }
+
+        protected override IKernel CreateKernel()
+        {
+            return new StandardKernel(new ServiceModule(), new InternalModule());
         }
     }
 }

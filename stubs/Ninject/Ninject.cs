@@ -117,6 +117,22 @@ namespace Ninject.Modules
 
 namespace Ninject.Web.Common
 {
+    using System.Web;
+    using Ninject.Extensions.Wcf;
+
+    /// <summary>
+    /// At the application's start, hands the kernel from CreateKernel to the service host factory.
+    /// </summary>
+    public abstract class NinjectHttpApplication : HttpApplication
+    {
+        protected abstract IKernel CreateKernel();
+
+        protected void Application_Start()
+        {
+            NinjectServiceHostFactory.Kernel = this.CreateKernel();
+        }
+    }
+
     public static class RequestScopeExtensions
     {
         /// <summary>
@@ -132,9 +148,11 @@ namespace Ninject.Web.Common
 
 namespace Ninject.Extensions.Wcf
 {
+    using System.ServiceModel.Activation;
     using System.ServiceModel.Channels;
     using System.ServiceModel.Description;
     using System.ServiceModel.Dispatcher;
+    using System.Web.Compilation;
 
     /// <summary>
     /// A ServiceHost whose service instances are built by the kernel.
@@ -153,6 +171,19 @@ namespace Ninject.Extensions.Wcf
         public NinjectServiceHost(IKernel kernel)
             : base(kernel, typeof(T))
         { }
+    }
+
+    /// <summary>
+    /// Makes the host of the .svc's service type with the site's kernel.
+    /// </summary>
+    public class NinjectServiceHostFactory : ServiceHostFactory
+    {
+        internal static IKernel Kernel;
+
+        public override ServiceHostBase CreateServiceHost(string constructorString, Uri[] baseAddresses)
+        {
+            return new NinjectServiceHost(Kernel, BuildManager.GetType(constructorString, true), baseAddresses);
+        }
     }
 
     internal class KernelInstanceProvider : IServiceBehavior, IInstanceProvider

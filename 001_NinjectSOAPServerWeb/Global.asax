@@ -1,0 +1,1 @@
+<%@ Application Inherits="NinjectSOAP.Server.Web.Global" %>

@@ -22,7 +22,7 @@ namespace NinjectSOAP.Service.InternalContractsAchieve
 
         public DemoItem GetRandomItem()
         {
-            Random random = new Random();
+            Random random = new Random(Guid.NewGuid().GetHashCode());
 
             // Next(Count) yields an index from 0 to Count - 1. On an empty list it yields 0, and
             // the indexer then throws.

@@ -26,7 +26,8 @@ namespace NinjectSOAP.Tests
                         ServiceTests.AssertAnswers(factory.CreateChannel());
                         break;
                     }
-                    catch (CommunicationException) when (attempt < 60)
+                    // Until fastcgi listens, nginx answers 502, which Mono reports as an XmlException.
+                    catch (Exception) when (attempt < 60)
                     {
                         Thread.Sleep(1000);
                     }

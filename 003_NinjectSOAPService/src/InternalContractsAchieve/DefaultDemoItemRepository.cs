@@ -10,7 +10,7 @@ namespace NinjectSOAP.Service.InternalContractsAchieve
         /// <summary>
         /// There are three entries, so GetRandomItem returns one of indices 0 to 2.
         /// </summary>
-        private List<DemoItem> items = new List<DemoItem>() { new DemoItem("Ninject"), new DemoItem("AutoFunc"), new DemoItem("Nothing") };
+        private List<DemoItem> items = new List<DemoItem>() { new DemoItem("Ninject"), new DemoItem("Autofac"), new DemoItem("Nothing") };
 
         public List<DemoItem> Items
         {
